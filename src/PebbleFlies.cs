@@ -42,7 +42,7 @@ internal partial class PebbleFlies
     {
         orig(self, sLeaser, rCam);
         // Index 10 must exist before the pink body sprite is placed there.
-        Array.Resize<FSprite>(ref sLeaser.sprites, 11);
+        Array.Resize(ref sLeaser.sprites, 11);
         sLeaser.sprites[0] = new FSprite("FlyWing", true) { alpha = 0.5f };
         sLeaser.sprites[0].anchorY = 0f;
         sLeaser.sprites[1] = new FSprite("FlyWing", true) { alpha = 0.5f };
